@@ -1,0 +1,5 @@
+public enum ObjectStatus {
+	Empty,
+	Picked,
+	Used
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class SelfDisable : MonoBehaviour {
+
+	public void DisableMe() 
+	{
+        gameObject.SetActive(false);
+	}
+}
