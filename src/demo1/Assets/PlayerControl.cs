@@ -830,7 +830,7 @@ public class PlayerControl : MonoBehaviour {
                        }
                        else if (facedObject.name.Equals("LemariKunci"))
                        {
-                           if (facedObject.GetChild(0).gameObject.activeSelf)
+                           if (facedObject.childCount > 0 && facedObject.GetChild(0).gameObject.activeSelf)
                            {
                                setStatus(Kunci2, ObjectStatus.Picked);
                                Destroy(facedObject.GetChild(0).gameObject);
