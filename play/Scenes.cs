@@ -1,5 +1,6 @@
 // The game's two scenes, built in code as the Unity scenes would hold them. Art is blank sprites.
 using System;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 
@@ -119,7 +120,7 @@ PlayerSprite Player -6 0 a";
 	static void House() {
 		foreach (var line in house.Split('\n', StringSplitOptions.RemoveEmptyEntries)) {
 			var words = line.Split(' ');
-			var made = Make(words[0], float.Parse(words[2]), float.Parse(words[3]), Host.Find(words[1]));
+			var made = Make(words[0], float.Parse(words[2], CultureInfo.InvariantCulture), float.Parse(words[3], CultureInfo.InvariantCulture), Host.Find(words[1]));
 			foreach (char part in words[4]) {
 				switch (part) {
 				case 's': made.AddComponent<Collider2D>(); break;

@@ -49,6 +49,12 @@ public class HouseTests {
 
 	[Fact]
 	public void SofaSofaAtasAndCupboardTurnSolidOrPassableByThePlayersHeight() {
+		Find("Sofa").transform.collider2D.isTrigger = true;
+		Find("SofaAtas").transform.collider2D.isTrigger = false;
+		Find("Player").transform.position = new Vector3(-6, 1, 0);
+		Run("touch Sofa", "touch SofaAtas", "leave Sofa", "leave SofaAtas");
+		Assert.False(IsTrigger("Sofa") || !IsTrigger("SofaAtas"));
+		Find("Player").transform.position = new Vector3(-6, 0, 0);
 		Run("touch Sofa", "leave Sofa");
 		Assert.False(Find("MessageBox").activeSelf);
 		Run("touch Pintu1", "leave Pintu1", "touch Sofa", "leave Sofa", "touch Cupboard", "leave Cupboard");
@@ -66,6 +72,11 @@ public class HouseTests {
 		Find("Player").transform.position = new Vector3(-6, 0, 0);
 		Run("leave SofaAtas", "touch SofaAtas");
 		Assert.True(IsTrigger("SofaAtas"));
+		Find("SecretRoom").SetActive(true);
+		Find("Player").transform.position = new Vector3(-6, 205, 0);
+		Run("leave Sofa", "touch Sofa", "leave Sofa", "touch Sofa");
+		Assert.True(IsTrigger("Sofa"));
+		Assert.Equal("I see the key on", Lines()[0]);
 	}
 
 	[Fact]

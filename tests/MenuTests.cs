@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -10,7 +11,11 @@ public class MenuTests {
 
 	[Fact]
 	public void NewGameLoadsTheHouse() {
+		var culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("") { NumberFormat = { NumberDecimalSeparator = ",", NumberGroupSeparator = "." } };
 		Assert.Equal(new[] { "level 1" }, Host.Run("click 400 336"));
+		CultureInfo.CurrentCulture = culture;
+		Assert.Equal(3.5f, Host.Find("Line1").transform.position.y);
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.NotNull(Host.Find("Player"));
 	}

@@ -329,6 +329,7 @@ public class PlayerControl : MonoBehaviour {
                 
             else if (collision.transform.name.Equals("SofaAtas"))
             {
+                    sofaatas = collision.transform;
                     if(transform.position.y < 1.75f)
                 {
                     sofaatas.GetComponent<Collider2D>().isTrigger = true; 
@@ -393,7 +394,8 @@ public class PlayerControl : MonoBehaviour {
         
         if (collision.transform.name.Equals("Sofa"))
         {
-            if (transform.position.y > 0.85f || transform.position.y > 206 && secretroom.gameObject.activeSelf)
+            sofa = collision.transform;
+            if (transform.position.y > 0.85f && !secretroom.gameObject.activeSelf || transform.position.y > 206 && secretroom.gameObject.activeSelf)
             {
                 showMessage(2);
                 sofa.GetComponent<Collider2D>().isTrigger = false;
